@@ -48,6 +48,8 @@ static void Show()
 		Image image = holder != null ? holder.GetComponent<Image>() : null;
 		WriteLine("  " + tag + ": " + (image == null ? "gone" : Art(image.sprite) + (image.enabled ? "" : " (hidden)")));
 	}
+	Renderer[] layered = ((Renderer[])Object.FindObjectsOfType(typeof(Renderer))).Where(r => r.gameObject.layer != 0).ToArray();
+	WriteLine("  holder layers: " + string.Join(", ", layered.Select(r => r.gameObject.name + (r.enabled ? " shown" : " hidden"))));
 	Transform canvas = GameObject.FindGameObjectWithTag("CanvasUpperfloor").transform;
 	WriteLine("  shown: " + string.Join(", ", Scene.parts.Where(p => canvas.Find(p).gameObject.activeSelf)));
 	WriteLine("  saved: " + string.Join(", ", File.Exists(PlayerPrefs.file) ? File.ReadAllLines(PlayerPrefs.file) : new string[0]));

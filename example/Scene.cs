@@ -42,7 +42,7 @@ public static class Scene
 		Add("Main2");
 		Add("Coin_UI");
 
-		// The hero carousel, with its holders, wheels and the sprites on the holder layers.
+		// The hero carousel, with its holders and wheels.
 		GameObject select = Add("PF_MenuSlctPlyr");
 		select.AddComponent<GameContentPlayerSelect>();
 		Add("Overlay_Title", select);
@@ -54,12 +54,11 @@ public static class Scene
 		{
 			Add(tag, select).AddComponent<Image>();
 		}
+		// The sprites on the holder layers lie outside it: leaving the carousel hides them.
 		for (int i = 0; i < layers.Length; i++)
 		{
 			LayerMask.names[8 + i] = layers[i];
-			GameObject layered = new GameObject(layers[i] + "Sprite") { layer = 8 + i };
-			layered.transform.parent = select.transform;
-			layered.AddComponent<SpriteRenderer>();
+			new GameObject(layers[i]) { layer = 8 + i }.AddComponent<SpriteRenderer>();
 		}
 
 		// The elevator draw.
