@@ -15,7 +15,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
-		public static float time { get; private set; }
+		static float time;
 
 		class Routine
 		{
@@ -312,7 +312,6 @@ namespace UnityEngine
 
 	public enum PlayMode
 	{
-		StopSameLayer,
 		StopAll
 	}
 
@@ -475,11 +474,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 

@@ -6,7 +6,7 @@ using Xunit;
 public class CarouselTests : SceneTest
 {
 	[Fact]
-	public void PlayerSelectJudgesSlotsBelow29ByFloorOnBothSides()
+	public void PlayerSelectJudgesTheSecondNextSlotBelow29ByItsFloor()
 	{
 		// The second next slot, 26, is hero 25, whose floor is reached.
 		Load("Lst_Plyr_ID", 24, "highscore", 20, "perso25", 5);
