@@ -48,6 +48,8 @@ static void Show()
 		Image image = holder != null ? holder.GetComponent<Image>() : null;
 		WriteLine("  " + tag + ": " + (image == null ? "gone" : Art(image.sprite) + (image.enabled ? "" : " (hidden)")));
 	}
+	WriteLine("  counters: " + string.Join(", ", new[] { "Recep_Counter", "Heart_Counter" }.Select(t => t + " " + Art(GameObject.FindGameObjectWithTag(t).GetComponent<Image>().sprite))));
+	WriteLine("  elevator: " + (GameObject.FindGameObjectWithTag("PF_MenuElevator") == null ? "gone" : string.Join(", ", new[] { "Button_elevator", "Perso_Zoom" }.Select(t => t + " " + Art(GameObject.FindGameObjectWithTag(t).GetComponent<Image>().sprite))) + ", doors at " + GameObject.FindGameObjectWithTag("Porte_elevator").transform.position.x + " and " + GameObject.FindGameObjectWithTag("Porte_elevator2").transform.position.x));
 	Renderer[] layered = ((Renderer[])Object.FindObjectsOfType(typeof(Renderer))).Where(r => r.gameObject.layer != 0).ToArray();
 	WriteLine("  holder layers: " + string.Join(", ", layered.Select(r => r.gameObject.name + (r.enabled ? " shown" : " hidden"))));
 	Transform canvas = GameObject.FindGameObjectWithTag("CanvasUpperfloor").transform;
