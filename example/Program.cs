@@ -48,8 +48,9 @@ static void Show()
 		Image image = holder != null ? holder.GetComponent<Image>() : null;
 		WriteLine("  " + tag + ": " + (image == null ? "gone" : Art(image.sprite) + (image.enabled ? "" : " (hidden)")));
 	}
-	WriteLine("  counters: " + string.Join(", ", new[] { "Recep_Counter", "Heart_Counter" }.Select(t => t + " " + Art(GameObject.FindGameObjectWithTag(t).GetComponent<Image>().sprite))));
-	WriteLine("  elevator: " + (GameObject.FindGameObjectWithTag("PF_MenuElevator") == null ? "gone" : string.Join(", ", new[] { "Button_elevator", "Perso_Zoom" }.Select(t => t + " " + Art(GameObject.FindGameObjectWithTag(t).GetComponent<Image>().sprite))) + ", doors at " + GameObject.FindGameObjectWithTag("Porte_elevator").transform.position.x + " and " + GameObject.FindGameObjectWithTag("Porte_elevator2").transform.position.x));
+	WriteLine("  counters: " + Images("Recep_Counter", "Heart_Counter"));
+	WriteLine("  elevator: " + (GameObject.FindGameObjectWithTag("PF_MenuElevator") == null ? "gone" : Images("Button_elevator", "Perso_Zoom")
+		+ ", doors at " + GameObject.FindGameObjectWithTag("Porte_elevator").transform.position.x + " and " + GameObject.FindGameObjectWithTag("Porte_elevator2").transform.position.x));
 	Renderer[] layered = ((Renderer[])Object.FindObjectsOfType(typeof(Renderer))).Where(r => r.gameObject.layer != 0).ToArray();
 	WriteLine("  holder layers: " + string.Join(", ", layered.Select(r => r.gameObject.name + (r.enabled ? " shown" : " hidden"))));
 	Transform canvas = GameObject.FindGameObjectWithTag("CanvasUpperfloor").transform;
@@ -60,6 +61,11 @@ static void Show()
 static string Text(string tag)
 {
 	return GameObject.FindGameObjectWithTag(tag).GetComponent<TextMesh>().text ?? "";
+}
+
+static string Images(params string[] tags)
+{
+	return string.Join(", ", tags.Select(tag => tag + " " + Art(GameObject.FindGameObjectWithTag(tag).GetComponent<Image>().sprite)));
 }
 
 static string Art(Sprite sprite)
