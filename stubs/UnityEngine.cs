@@ -242,6 +242,25 @@ namespace UnityEngine
 		public Quaternion rotation = new Quaternion(0f, 0f, 0f, 1f);
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 
+		/// <summary>The rotation as z, then x, then y degrees, each from 0 to 360.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Quaternion q = rotation;
+				double x = Math.Asin(Math.Max(-1.0, Math.Min(1.0, 2.0 * (q.w * q.x - q.y * q.z))));
+				double y = Math.Atan2(2.0 * (q.x * q.z + q.w * q.y), 1.0 - 2.0 * (q.x * q.x + q.y * q.y));
+				double z = Math.Atan2(2.0 * (q.x * q.y + q.w * q.z), 1.0 - 2.0 * (q.x * q.x + q.z * q.z));
+				return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+			}
+			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+		}
+
+		static float Degrees(double radians)
+		{
+			return (float)((radians * 180.0 / Math.PI + 360.0) % 360.0);
+		}
+
 		public Transform parent
 		{
 			get { return parentTransform; }
