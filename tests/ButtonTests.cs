@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job: the buttons of the carousel and of the elevator.</summary>
-public class JobTests : SceneTest
+/// <summary>Each button of the carousel and of the elevator, pressed as the scene does.</summary>
+public class ButtonTests : SceneTest
 {
 	[Fact]
 	public void PlayerSelectOpensAroundTheSavedHero()
